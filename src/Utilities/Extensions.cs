@@ -1,0 +1,13 @@
+using System;
+using System.Reactive.Disposables;
+
+namespace DeepL.Utilities.Extensions
+{
+    public static class DisposableExtensions
+    {
+        public static void DisposeLaterBy(this IDisposable disposable, CompositeDisposable compositeDisposable)
+        {
+            compositeDisposable.Add(disposable);
+        }
+    }
+}
