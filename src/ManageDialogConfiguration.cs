@@ -9,7 +9,7 @@ namespace DeepL.ViewModels.OptionsHandling
     public interface IManageDialogConfiguration
     {
         bool IsManualFirstStart { get; set; }
-        bool HasOnboardingScreenBeendShownAtStart { get; set; }
+        bool HasOnboardingScreenBeenShownAtStart { get; set; }
         int NotificationOpenedCount { get; }
         void IncrementNotificationOpenedCountByOne();
     }
@@ -24,7 +24,7 @@ namespace DeepL.ViewModels.OptionsHandling
             set => this.dialogConfigurationHandling.IsManualFirstStart = value;
         }
 
-        public bool HasOnboardingScreenBeendShownAtStart
+        public bool HasOnboardingScreenBeenShownAtStart
         {
             get => this.dialogConfigurationHandling.HasOnboardingScreenBeenShownAtStart;
             set => this.dialogConfigurationHandling.HasOnboardingScreenBeenShownAtStart = value;

@@ -25,13 +25,13 @@ namespace DeepL
                 Action run = command switch
                 {
                     "first-start" => () => dialog.IsManualFirstStart = true,
-                    "onboarding-shown" => () => dialog.HasOnboardingScreenBeendShownAtStart = true,
+                    "onboarding-shown" => () => dialog.HasOnboardingScreenBeenShownAtStart = true,
                     "notification-opened" => dialog.IncrementNotificationOpenedCountByOne,
                     _ => () => Console.WriteLine($"Unknown command: {command}")
                 };
                 run();
             }
-            Console.WriteLine($"Manual first start: {dialog.IsManualFirstStart}, onboarding shown: {dialog.HasOnboardingScreenBeendShownAtStart}, notifications opened: {dialog.NotificationOpenedCount}");
+            Console.WriteLine($"Manual first start: {dialog.IsManualFirstStart}, onboarding shown: {dialog.HasOnboardingScreenBeenShownAtStart}, notifications opened: {dialog.NotificationOpenedCount}");
             options.Save();
         }
     }

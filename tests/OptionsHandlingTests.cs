@@ -35,7 +35,7 @@ namespace App.Tests
             options.Save();
             dialog = new ManageDialogConfiguration(OptionsHandling.Load(path));
             Assert.True(dialog.IsManualFirstStart);
-            Assert.False(dialog.HasOnboardingScreenBeendShownAtStart);
+            Assert.False(dialog.HasOnboardingScreenBeenShownAtStart);
             Assert.Equal(2, dialog.NotificationOpenedCount);
         }
 
