@@ -53,7 +53,7 @@ namespace DeepL.ViewModels.OptionsHandling
                                 new MessageBoxButtonInfo
                                 {
                                     Text = currentTextsViewModel.CurrentTexts.messagebox_migration_shortcut_customizeoption,
-                                    Style =  MessageBoxButtonStyle.Accentuated,
+                                    Style = MessageBoxButtonStyle.Accentuated,
                                     IsDefault = true,
                                     AnswerWhenSelected = MessageBoxAnswer.Affirmative
                                 }
